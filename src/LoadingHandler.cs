@@ -5,10 +5,11 @@ public class LoadingHandler : MonoBehaviour
 	public static bool testAD = true;
 	void Update () 
 	{
-		// Runs every frame, so the ad is requested each frame.
 		if (testAD)
 		{
 			InterstitialAdShow.Instance.ShowInterstitial();
+			testAD = false;
+			LoadLevel();
 		}
 	}
 	void LoadLevel()

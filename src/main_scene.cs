@@ -12,7 +12,7 @@ public class main_scene : MonoBehaviour
     public Transform player_target;
 
     private int currentWayPoint;
-    public Transform[] wayPoint = new Transform[2];
+    public Transform[] wayPoint = new Transform[13];
 
     private float rotationSpeed = 6f;
     public float accelerate = 1.8f;

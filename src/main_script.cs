@@ -20,6 +20,7 @@ public class main_script : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
+		CheckMusicPlayer();
 		StartApp.StartAppWrapper.init();
 		StartApp.StartAppWrapper.loadAd();
 		clip_one = Resources.Load("Sounds/sound", typeof(AudioClip)) as AudioClip;
