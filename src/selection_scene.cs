@@ -107,7 +107,7 @@ public class selection_scene : MonoBehaviour {
 		
 		if(Input.GetKeyDown (KeyCode.Escape))
 		{
-			Application.LoadLevel(2);
+			Application.LoadLevel(1);
 		}
 		
 		
