@@ -129,19 +129,20 @@ public static class Program
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string command = words.FirstOrDefault();
-		if (command == "wait" && words.Length == 2)
-			Host.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
-		else if (command == "key" && words.Length == 2)
+		string last = words.LastOrDefault();
+		if (command == "wait" && words.Length == 2 && float.TryParse(last, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+			Host.Wait(seconds);
+		else if (command == "key" && words.Length == 2 && Enum.TryParse(last, out KeyCode pressed))
 		{
-			Host.key = Enum.Parse<KeyCode>(words[1]);
+			Host.key = pressed;
 			Host.Frame();
 		}
 		else if (command == "click" && words.Length == 2)
 			Click(words[1]);
 		else if (command == "enter" && words.Length == 3)
 			Host.Enter(GameObject.Find(words[1]), new Collider { tag = words[2] });
-		else if (command == "pref" && words.Length == 3)
-			PlayerPrefs.SetInt(words[1], int.Parse(words[2]));
+		else if (command == "pref" && words.Length == 3 && int.TryParse(last, out int value))
+			PlayerPrefs.SetInt(words[1], value);
 		else if (command == "show")
 			Show();
 		else if (command != null)
