@@ -62,6 +62,7 @@ public RadarSystem radar;
 		gamefailed = false;
 		gamesucced = false;
 		main_panel.SetActive (false);
+		pause_panel_x = pause_panel.anchoredPosition3D.x;
 		coin = 0;
 		Advertisement.Initialize ("YOUR_GAME_ID");
 	}
@@ -99,10 +100,10 @@ public RadarSystem radar;
 		pause_btn.SetActive (false);
 		gun1.SetActive (false);
 		gun2.SetActive (false);
-		// Slides the panel 2700 units right from where it is now. Resume and restart slide it 2700
-		// back, so these calls must stay paired.
-		StartCoroutine(TweenCall(pause_panel,2700,0,0f));
-		StartCoroutine(my_method());
+		// Slides the panel to 2700 units right of where it rests. Resume and restart slide it back
+		// to its rest.
+		StartCoroutine(TweenCall(pause_panel,pause_panel_x+2700,0,0f));
+		pausing = StartCoroutine(my_method());
 		fps.enabled = false;
 		radar.enabled = false;
 		coin_pan.SetActive (false);
@@ -112,6 +113,7 @@ public RadarSystem radar;
 		change_btn.SetActive (false);
 	}
 	//this entire coroutine is used for correctly pausing the game and showing the pause panel after pause button clicked.
+	Coroutine pausing;
 	IEnumerator my_method(){
 		// The round timer keeps counting for these 0.1 s after the pause click.
 		yield return new WaitForSeconds (0.1f);
@@ -120,11 +122,12 @@ public RadarSystem radar;
 	//when resume button clicked on the pause panel
 	public void paused_resume(){
 		ad.PlayOneShot (btn_click);
+		StopCoroutine(pausing);
 		paused = false;
 		pause_btn.SetActive (true);
 		gun1.SetActive (true);
 		gun2.SetActive (true);
-		StartCoroutine(TweenCall(pause_panel,-2700,0,0f));
+		StartCoroutine(TweenCall(pause_panel,pause_panel_x,0,0f));
 		fps.enabled = true;
 		radar.enabled = true;
 		coin_pan.SetActive (true);
@@ -146,7 +149,7 @@ public RadarSystem radar;
 		pause_btn.SetActive (true);
 		gun1.SetActive (true);
 		gun2.SetActive (true);
-		StartCoroutine(TweenCall(pause_panel,-2700,0,0f));
+		StartCoroutine(TweenCall(pause_panel,pause_panel_x,0,0f));
 		fps.enabled = true;
 		radar.enabled = true;
 		coin_pan.SetActive (true);
@@ -391,12 +394,12 @@ public RadarSystem radar;
 				}
 						}
 	}
+	float pause_panel_x;
 	IEnumerator TweenCall(RectTransform obj,float tweenValue,float tweenDelayTime,float waitDelayCoroutine)
 	{
 		yield return new WaitForSeconds(waitDelayCoroutine);
-		// The target X is taken from the position at call time, so a tween started mid-slide
-		// leaves the panel offset from its rest position.
-		LeanTween.moveX(obj,obj.anchoredPosition3D.x+tweenValue,0.6f).setEase(LeanTweenType.easeSpring).setDelay(tweenDelayTime);
+		// tweenValue is the target X, so a tween started mid-slide still ends where it should.
+		LeanTween.moveX(obj,tweenValue,0.6f).setEase(LeanTweenType.easeSpring).setDelay(tweenDelayTime);
 	}
 	public static bool gamefailed;
 	public bool gamesucced;

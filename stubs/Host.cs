@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		class Routine
+		class Routine : Coroutine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator body;
@@ -93,11 +93,17 @@ namespace UnityEngine
 				Send(b, "OnTriggerEnter", other);
 		}
 
-		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body)
 		{
 			Routine r = new Routine { owner = owner, body = body };
 			routines.Add(r);
 			Step(r);
+			return r;
+		}
+
+		internal static void StopCoroutine(Coroutine routine)
+		{
+			routines.Remove(routine as Routine);
 		}
 
 		static void Step(Routine r)

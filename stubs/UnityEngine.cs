@@ -38,10 +38,19 @@ namespace UnityEngine
 	{
 		internal bool started;
 
-		public void StartCoroutine(IEnumerator routine)
+		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			Host.StartCoroutine(this, routine);
+			return Host.StartCoroutine(this, routine);
 		}
+
+		public void StopCoroutine(Coroutine routine)
+		{
+			Host.StopCoroutine(routine);
+		}
+	}
+
+	public class Coroutine
+	{
 	}
 
 	public class GameObject : Object

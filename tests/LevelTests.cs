@@ -50,6 +50,8 @@ public class LevelTests : GameTest
 		Assert.True(ControlsOn());
 		Assert.Equal(new Vector3(0, 0, 0), Ui("pause_panel"));
 		Assert.NotEqual(stopped, Timer());
+		Run("click pause", "click paused_resume", "wait 1");
+		Assert.Equal(new Vector3(0, 0, 0), Ui("pause_panel"));
 
 		Run("click pause", "wait 1", "click paused_restart");
 		FirstFrame();
