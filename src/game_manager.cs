@@ -186,7 +186,7 @@ public RadarSystem radar;
 		timer.text = temp.ToString ();
 		// count is not changed in this class. Thresholds 2, 5, 9, 14, 20, 27, 35 start waves 1 to
 		// 7; count 9 meets the first three.
-		c_ount = 0 + count;
+		c_ount = count;
 		if(c_ount >= 2)
 		{
 
