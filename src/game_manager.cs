@@ -103,7 +103,7 @@ public RadarSystem radar;
 		// Slides the panel to 2700 units right of where it rests. Resume and restart slide it back
 		// to its rest.
 		StartCoroutine(TweenCall(pause_panel,pause_panel_x+2700,0,0f));
-		pausing = StartCoroutine(my_method());
+		pausing = StartCoroutine(pause_after_delay());
 		fps.enabled = false;
 		radar.enabled = false;
 		coin_pan.SetActive (false);
@@ -114,7 +114,7 @@ public RadarSystem radar;
 	}
 	//this entire coroutine is used for correctly pausing the game and showing the pause panel after pause button clicked.
 	Coroutine pausing;
-	IEnumerator my_method(){
+	IEnumerator pause_after_delay(){
 		// The round timer keeps counting for these 0.1 s after the pause click.
 		yield return new WaitForSeconds (0.1f);
 		paused = true;
@@ -164,7 +164,7 @@ public RadarSystem radar;
 		coin_show.text = " $" + PlayerPrefs.GetInt ("my_points");
 		health_fill.fillAmount = health / 100f;
 		// Read before the decrement and truncated, so 0.9 s left already shows 0.
-		temp = (int)myTimer;
+		seconds_shown = (int)myTimer;
 		if (myTimer > 0 && paused == false) {
 			myTimer -= Time.deltaTime;
 		}
@@ -183,21 +183,22 @@ public RadarSystem radar;
 			tim_show.SetActive (false);
 			change_btn.SetActive (false);
 		}
-		timer.text = temp.ToString ();
+		timer.text = seconds_shown.ToString ();
 		// count is not changed in this class. Thresholds 2, 5, 9, 14, 20, 27, 35 start waves 1 to
 		// 7; count 9 meets the first three.
 		c_ount = count;
 		if(c_ount >= 2)
 		{
 
-			// A new coroutine starts every frame while the threshold holds. The c guard limits the
-			// refill and timer reset to the first one that finishes while unpaused.
+			// A new coroutine starts every frame while the threshold holds. The wave1_refills guard
+			// limits the refill and timer reset to the first one that finishes while unpaused.
 			StartCoroutine(wave_message());
-			// x makes the banner appear only once, even though this block runs every frame.
-			if(x<1)
+			// wave1_banners makes the banner appear only once, even though this block runs every
+			// frame.
+			if(wave1_banners<1)
 			{
 				wave_text.SetActive(true);
-				x++;
+				wave1_banners++;
 			}
 		}
 
@@ -205,56 +206,56 @@ public RadarSystem radar;
 		{
 			
 			StartCoroutine(wave_message2());
-			if(x_1<1)
+			if(wave2_banners<1)
 			{
 				wave1_text.SetActive(true);
-				x_1++;
+				wave2_banners++;
 			}
 		}
 
 		if(c_ount >= 9)
 		{
 			StartCoroutine(wave_message3());
-			if(w_3<1)
+			if(wave3_banners<1)
 			{
 				wave3_text.SetActive(true);
-				w_3++;
+				wave3_banners++;
 			}
 		}
 		if(c_ount >= 14)
 		{
 			StartCoroutine(wave_message4());
-			if(w_4<1)
+			if(wave4_banners<1)
 			{
 				wave4_text.SetActive(true);
-				w_4++;
+				wave4_banners++;
 			}
 		}
 		if(c_ount >= 20)
 		{
 			StartCoroutine(wave_message5());
-			if(w_5<1)
+			if(wave5_banners<1)
 			{
 				wave5_text.SetActive(true);
-				w_5++;
+				wave5_banners++;
 			}
 		}
 		if(c_ount >= 27)
 		{
 			StartCoroutine(wave_message6());
-			if(w_6<1)
+			if(wave6_banners<1)
 			{
 				wave6_text.SetActive(true);
-				w_6++;
+				wave6_banners++;
 			}
 		}
 		if(c_ount >= 35)
 		{
 			StartCoroutine(wave_message7());
-			if(w_7<1)
+			if(wave7_banners<1)
 			{
 				wave7_text.SetActive(true);
-				w_7++;
+				wave7_banners++;
 			}
 		}
 		if(gamefailed == true){
@@ -267,9 +268,9 @@ public RadarSystem radar;
 			main_panel.SetActive(true);
 		}
 	}
-	int temp = 0;
-	int c = 0;
-	int x = 0;
+	int seconds_shown = 0;
+	int wave1_refills = 0;
+	int wave1_banners = 0;
 	/// <summary>
 	/// After 3 s, if not paused, hides the banner and marks the wave started. The first such run
 	/// also sets health to 100 and the timer to 45.
@@ -280,18 +281,18 @@ public RadarSystem radar;
 		wave_text.SetActive (false);
 				wave1 = true;
 
-				if(c<1)
+				if(wave1_refills<1)
 				{
 					health = 100;
-					temp = (int)myTimer;
+					seconds_shown = (int)myTimer;
 					myTimer = 45;
 			       myTimer -= Time.deltaTime;
-					c++;
+					wave1_refills++;
 				}
 			}
 	}
-	int c_1 = 0;
-	int x_1 = 0;
+	int wave2_refills = 0;
+	int wave2_banners = 0;
 	IEnumerator wave_message2(){
 		yield return new WaitForSeconds (3);
 			if(paused == false){
@@ -299,98 +300,98 @@ public RadarSystem radar;
 				wave2 = true;
 								
 				
-				if(c_1<1)
+				if(wave2_refills<1)
 				{
 					health = 100;
-					temp = (int)myTimer;
+					seconds_shown = (int)myTimer;
 					myTimer = 50;
 			myTimer -= Time.deltaTime;
-					c_1++;
+					wave2_refills++;
 				}
 			}
 	}
-	int w_3 = 0;
-		int c_2 = 0;
+	int wave3_banners = 0;
+		int wave3_refills = 0;
 	IEnumerator wave_message3(){
 		yield return new WaitForSeconds (3);
 						if(paused == false){
 			wave3_text.SetActive (false);
 				wave3 = true;
-			if(c_2<1)
+			if(wave3_refills<1)
 				{
 					health = 100;
-					temp = (int)myTimer;
+					seconds_shown = (int)myTimer;
 					myTimer = 55;
 			myTimer -= Time.deltaTime;
-					c_2++;
+					wave3_refills++;
 				}
 						}
 	}
-	int w_4 = 0;
-	int c_4 = 0;
+	int wave4_banners = 0;
+	int wave4_refills = 0;
 	IEnumerator wave_message4(){
 		yield return new WaitForSeconds (3);
 								if(paused == false){
 			wave4_text.SetActive (false);
 				wave4 = true;
-			if(c_4<1)
+			if(wave4_refills<1)
 				{
 					health = 100;
-					temp = (int)myTimer;
+					seconds_shown = (int)myTimer;
 					myTimer = 60;
 			myTimer -= Time.deltaTime;
-					c_4++;
+					wave4_refills++;
 				}
 								}
 	}
-	int w_5 = 0;
-	int c_5 = 0;
+	int wave5_banners = 0;
+	int wave5_refills = 0;
 	IEnumerator wave_message5(){
 		yield return new WaitForSeconds (3);
 						if(paused == false){
 			wave5_text.SetActive (false);
 				wave5 = true;
-			if(c_5<1)
+			if(wave5_refills<1)
 				{
 					health = 100;
-					temp = (int)myTimer;
+					seconds_shown = (int)myTimer;
 					myTimer = 65;
 			myTimer -= Time.deltaTime;
-					c_5++;
+					wave5_refills++;
 				}
 						}
 	}
-	int w_6 = 0;
-	int c_6 = 0;
+	int wave6_banners = 0;
+	int wave6_refills = 0;
 	IEnumerator wave_message6(){
 		yield return new WaitForSeconds (3);
 						if(paused == false){
 			wave6_text.SetActive (false);
 				wave6 = true;
-			if(c_6<1)
+			if(wave6_refills<1)
 				{
 					health = 100;
-					temp = (int)myTimer;
+					seconds_shown = (int)myTimer;
 					myTimer = 70;
 			myTimer -= Time.deltaTime;
-					c_6++;
+					wave6_refills++;
 				}
 						}
 	}
-	int w_7 = 0;
-	int c_7 = 0;
+	int wave7_banners = 0;
+	int wave7_refills = 0;
 	IEnumerator wave_message7(){
 		yield return new WaitForSeconds (3);
 						if(paused == false){
 			wave7_text.SetActive (false);
 				wave7 = true;
-			if(c_7<1)
+			if(wave7_refills<1)
 				{
 					health = 100;
-					temp = (int)myTimer;
+					seconds_shown = (int)myTimer;
 					myTimer = 75;
 			myTimer -= Time.deltaTime;
-					c_7++;
+					wave7_refills++;
 				}
 						}
 	}
