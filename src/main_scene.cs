@@ -74,9 +74,9 @@ public class main_scene : MonoBehaviour
 
         // cosTheta is 1 when facing the waypoint and -1 when facing away, so with accelerate 1.8
         // the forward speed runs from 0.8 to 2.8 units per second.
-        float finalAccelration = accelerate + cosTheta;
+        float finalAcceleration = accelerate + cosTheta;
 
-        transform.Translate(0f, 0f, Time.deltaTime * finalAccelration);
+        transform.Translate(0f, 0f, Time.deltaTime * finalAcceleration);
     }
 
     void OnTriggerEnter(Collider collider)

@@ -90,9 +90,9 @@ public class movement_enemycar : MonoBehaviour
 
         // With accelerate 1.8, the car moves at 2.8 units per second when facing the waypoint
         // head-on and at 1.8 when it is side-on.
-        float finalAccelration = accelerate + cosTheta;
+        float finalAcceleration = accelerate + cosTheta;
               
-        transform.Translate(0f, 0f, Time.deltaTime * finalAccelration);        
+        transform.Translate(0f, 0f, Time.deltaTime * finalAcceleration);        
     }
     
     void OnTriggerEnter(Collider collider)

@@ -167,7 +167,7 @@ public class selection_scene : MonoBehaviour {
 		}
 		if(M>0)
 		{
-			StartCoroutine(blink_charli());
+			StartCoroutine(blink_charlie());
 			M++;
 		}
 
@@ -265,7 +265,7 @@ public class selection_scene : MonoBehaviour {
 		StartCoroutine(stop_blink1());	
 	}
 	
-	IEnumerator blink_charli()
+	IEnumerator blink_charlie()
 	{
 		yield return new WaitForSeconds(3.0f);
 		time_c -= Time.deltaTime;
