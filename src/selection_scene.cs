@@ -26,7 +26,7 @@ public class selection_scene : MonoBehaviour {
 	
 	public GameObject Music_Player;
 	private int sound_1,sound_2,sound_3;
-	private int c,i,j,k,L,M,arr_en;
+	private int bravo_btn_enter,i,j,alpha_btn_enter,L,charlie_btn_enter,arr_en;
 	private int b_1=2;
 	
 	public static bool s1=false;
@@ -62,12 +62,12 @@ public class selection_scene : MonoBehaviour {
 		sound_2 = 0;
 		sound_3 = 0;
 
-		c = 0;
+		bravo_btn_enter = 0;
 		i = 0;
 		j = 0;
-		k = 0;
+		alpha_btn_enter = 0;
 		L = 0;
-		M = 0;
+		charlie_btn_enter = 0;
 		arr_en = 0;
 		
 		s1 = false;
@@ -135,40 +135,40 @@ public class selection_scene : MonoBehaviour {
 		}
 		
 		// Buttons rise 280 units, staggered at 1.8, 2 and 2.4 s.
-		if(k < 1)
+		if(alpha_btn_enter < 1)
 		{
 			StartCoroutine(Tween_Call("YAxis",alpha_btn,280,1.8f,0.0f));
-			k++;
+			alpha_btn_enter++;
 		}
-		if(c < 1)
+		if(bravo_btn_enter < 1)
 		{
 			StartCoroutine(Tween_Call("YAxis",bravo_btn,280,2,0.0f));
-			c++;
+			bravo_btn_enter++;
 		}
-		if(M < 1)
+		if(charlie_btn_enter < 1)
 		{
 			StartCoroutine(Tween_Call("YAxis",charlie_btn,280,2.4f,0.0f));
-			M++;
+			charlie_btn_enter++;
 		}
 
 
 		
 		// These are true from the first frame on, so a blink coroutine starts every frame. Each
 		// one applies a single scale step 3 s later.
-		if(k>0)
+		if(alpha_btn_enter>0)
 		{	
 			StartCoroutine(blink_alpha());
-			k++;
+			alpha_btn_enter++;
 		}
-		if(c>0)
+		if(bravo_btn_enter>0)
 		{
 			StartCoroutine(blink_bravo());
-			c++;
+			bravo_btn_enter++;
 		}
-		if(M>0)
+		if(charlie_btn_enter>0)
 		{
 			StartCoroutine(blink_charlie());
-			M++;
+			charlie_btn_enter++;
 		}
 
 		
