@@ -112,8 +112,8 @@ public RadarSystem radar;
 		tim_show.SetActive (false);
 		change_btn.SetActive (false);
 	}
-	//this entire coroutine is used for correctly pausing the game and showing the pause panel after pause button clicked.
 	Coroutine pausing;
+	//this entire coroutine is used for correctly pausing the game and showing the pause panel after pause button clicked.
 	IEnumerator pause_after_delay(){
 		// The round timer keeps counting for these 0.1 s after the pause click.
 		yield return new WaitForSeconds (0.1f);
